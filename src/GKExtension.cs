@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using Network = UnityEngine.Network;
 
 /// <summary>
 /// Bridge between the scene and native peer-to-peer code. Native code calls the static On* methods,
@@ -210,7 +209,7 @@ public class GKExtension : MonoBehaviour
 
     public void AcceptConnection(string peerID)
     {
-				Network.Connect(peerID);
+        nativeAcceptConnection(peerID);
     }
 
     public void DenyConnection(string peerID)

@@ -1,0 +1,89 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class TouchTests
+{
+    // Camera at the origin looking along +z on an 800 x 480 screen: the centre (400, 240) hits A,
+    // (566, 240) hits B, the corner hits nothing.
+    Receptor a, b;
+    CameraTo3D camara;
+
+    void Montar()
+    {
+        GameObject cam = Escena.Objeto("Camara", 0, 0, 0);
+        cam.tag = "MainCamera";
+        cam.AddComponent<Camera>();
+        camara = cam.AddComponent<CameraTo3D>();
+        GameObject objA = Escena.Nuevo("A", 0, 0, 5);
+        Escena.Caja(objA, false);
+        a = objA.AddComponent<Receptor>();
+        GameObject objB = Escena.Nuevo("B", 2, 0, 5);
+        Escena.Caja(objB, false);
+        b = objB.AddComponent<Receptor>();
+    }
+
+    [Fact]
+    public void TouchOnObjectSendsDownDragAndUp()
+    {
+        Montar();
+        Escena.Toque(0, TouchPhase.Began, 400, 240);
+        Escena.Near(new Vector3(0, 0, 4.5f), camara.getTouchesInfo_touchPosition3D(0));
+        Assert.Same(a.gameObject, camara.getTouchesInfo_actualHitObject(0));
+        Escena.Toque(0, TouchPhase.Moved, 400, 240);
+        Escena.Toque(0, TouchPhase.Ended, 400, 240);
+        Assert.Equal(new[] { "OnTouchDown 0", "OnTouchDrag 0", "OnTouchUp 0" }, a.mensajes.Distinct());
+        Assert.Empty(b.mensajes);
+    }
+
+    [Fact]
+    public void FingerLeavingItsFirstObjectSendsExitOverEnter()
+    {
+        Montar();
+        Escena.Toque(0, TouchPhase.Began, 400, 240);
+        Escena.Toque(0, TouchPhase.Moved, 566, 240);
+        Escena.Toque(0, TouchPhase.Stationary, 566, 240);
+        Escena.Toque(0, TouchPhase.Moved, 400, 240);
+        Escena.Toque(0, TouchPhase.Moved, 0, 0);
+        Assert.Equal(new[] { "OnTouchDown 0", "OnTouchEnter 0", "OnTouchExit 0" }, a.mensajes);
+        Assert.Equal(new[] { "OnTouchExit 0", "OnTouchOver 0" }, b.mensajes);
+    }
+
+    [Fact]
+    public void MessagesSwitchedOffKeepCollectingHits()
+    {
+        Montar();
+        camara.enableMessagesSending(false);
+        Escena.Toque(0, TouchPhase.Began, 400, 240);
+        Assert.Empty(a.mensajes);
+        Assert.True(camara.getTouchesInfo_hitState(0));
+    }
+
+    [Fact]
+    public void OverlayShowsTouchSlotsAndFps()
+    {
+        Montar();
+        camara.showTouchesInfo = true;
+        camara.showGameInfo = true;
+        Escena.Toque(0, TouchPhase.Began, 400, 240);
+        Assert.Equal(8, Host.labels.Count);
+        Assert.StartsWith("touchCount: 1 deviceOrientation: Unknown touches: 1", Host.labels[0].text);
+        Assert.StartsWith("Enabled (True) hitState: (True) firstHit: (True)", Host.labels[1].text);
+        Assert.StartsWith("Enabled (False)", Host.labels[2].text);
+        Assert.Equal("FPS: 10", Host.labels[6].text);
+    }
+
+    [Theory]
+    [InlineData(0.2f, "FPS: 5.00 FPS", 1f, 0f)]
+    [InlineData(0.05f, "FPS: 20.00 FPS", 1f, 0.92f)]
+    [InlineData(0.02f, "FPS: 50.00 FPS", 0f, 1f)]
+    public void FpsTextTakesTheColourOfItsBand(float dt, string texto, float rojo, float verde)
+    {
+        Montar();
+        camara.showGameInfo = true;
+        Escena.Frames(30, dt);
+        Assert.Equal(texto, Host.labels[1].text);
+        Assert.Equal(rojo, Host.labels[1].color.r);
+        Assert.Equal(verde, Host.labels[1].color.g);
+    }
+}
