@@ -12,7 +12,7 @@ namespace UnityEngine
         static int lastID = 0;
         int instanceID = ++lastID;
         internal bool destroyed;
-        public string name;
+        public virtual string name { get; set; }
 
         public int GetInstanceID()
         {
@@ -225,6 +225,12 @@ namespace UnityEngine
         public Transform transform
         {
             get { return gameObject.transform; }
+        }
+
+        public override string name
+        {
+            get { return gameObject.name; }
+            set { gameObject.name = value; }
         }
 
         public T GetComponent<T>() where T : Component

@@ -1,0 +1,3 @@
+# Builds the scripts on their stand-ins and runs the tests.
+test:
+	dotnet test tests

@@ -1,0 +1,87 @@
+using UnityEngine;
+using Xunit;
+
+public class FighterTests
+{
+    static PruebasMovimiento Luchador(string nombre, float z, PruebasMovimiento.player lado)
+    {
+        GameObject go = Escena.Nuevo(nombre, 0, 0, z);
+        go.AddComponent<Animator>();
+        PruebasMovimiento m = go.AddComponent<PruebasMovimiento>();
+        m.comboControl = go.AddComponent<ComboSystem>();
+        m.posicionJugador = lado;
+        m.duracionDeEvasion = 0.5f;
+        m.layer_ParteInferior = 1;
+        AnimationClip clip = new AnimationClip();
+        clip.length = 1;
+        m.ani_Golpe_X = m.ani_Golpe_Y = m.ani_Golpe_A = m.ani_Golpe_B = clip;
+        m.ani_Combo1 = m.ani_Combo2 = m.ani_Combo3 = clip;
+        return m;
+    }
+
+    static PruebasMovimiento[] Pelea()
+    {
+        Host.NewScene();
+        PruebasMovimiento p1 = Luchador("P1", 0, PruebasMovimiento.player.Jugador1);
+        PruebasMovimiento p2 = Luchador("P2", 5, PruebasMovimiento.player.Jugador2);
+        p2.transform.rotation = Quaternion.Euler(0, 180, 0);
+        p1.contrincante = p2.gameObject;
+        p2.contrincante = p1.gameObject;
+        return new PruebasMovimiento[] { p1, p2 };
+    }
+
+    [Fact]
+    public void StickWalksBothFightersMirroredForPlayerTwo()
+    {
+        PruebasMovimiento[] p = Pelea();
+        Host.SetAxis("Horizontal", 1);
+        Host.Frame(0.1f);
+        Assert.Equal(3, p[0].controlAnimator.GetInteger("direccion"));
+        Assert.Equal(7, p[1].controlAnimator.GetInteger("direccion"));
+        Assert.Equal(-1, p[1].controlAnimator.GetFloat("horizontal"));
+        Escena.Near(new Vector3(0, 0, 0.3f), p[0].transform.position);
+        Escena.Near(new Vector3(0, 0, 5.3f), p[1].transform.position);
+    }
+
+    [Theory]
+    [InlineData(0.1f, 0.1f, 0)]
+    [InlineData(0.7f, 0.7f, 2)]
+    [InlineData(-0.7f, 0.7f, 8)]
+    public void StickDirectionHasADeadZoneAndEightSectors(float h, float v, int direccion)
+    {
+        PruebasMovimiento[] p = Pelea();
+        Host.SetAxis("Horizontal", h);
+        Host.SetAxis("Vertical", v);
+        Host.Frame(0.1f);
+        Assert.Equal(direccion, p[0].controlAnimator.GetInteger("direccion"));
+    }
+
+    [Fact]
+    public void DodgeLocksMovementAndPunchLocksPunchesForTheirTimes()
+    {
+        PruebasMovimiento p1 = Pelea()[0];
+        Animator anim = p1.GetComponent<Animator>();
+        Host.PressButton("LB");
+        Host.Frame(0.1f);
+        Assert.True(anim.GetBool("dodgeL"));
+        Host.SetAxis("Horizontal", 1);
+        Host.Frame(0.1f);
+        Escena.Near(Vector3.zero, p1.transform.position);
+        Escena.Frames(5, 0.1f);
+        Assert.False(anim.GetBool("dodgeL"));
+        Assert.True(p1.transform.position.z > 0);
+
+        Host.PressButton("X");
+        Host.Frame(0.1f);
+        Assert.Equal(1, anim.GetInteger("golpe"));
+        Host.Frame(0.1f);
+        Host.PressButton("Y");
+        Host.Frame(0.1f);
+        Assert.Equal(0, anim.GetInteger("golpe"));
+        Assert.False(anim.GetBool("puedePegar"));
+        Escena.Frames(4, 0.1f);
+        Host.PressButton("Y");
+        Host.Frame(0.1f);
+        Assert.Equal(2, anim.GetInteger("golpe"));
+    }
+}
