@@ -61,7 +61,7 @@ public class AdministradorDeAcciones : MonoBehaviour{
 		
 		private void Update()						//Funcion de Actualizacion, se Actualiza cada vez que hay un cambio sobre la aplicacion
 		{		
-			
+			TouchesCount = Input.touchCount;
 			
 			
 			

@@ -57,6 +57,7 @@ public class Camara_ControlTransiciones : MonoBehaviour {
         ActualizaReferenciaAPosiciones();
 
         vtargetNuevo = vtargetAnterior = vtargets[0];
+        lookTarget = orbitTarget;
 	}
 
     void Update()

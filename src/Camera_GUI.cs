@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds references to countdown and fight or KO objects; its methods currently have no effect.
+/// Holds references to countdown and fight or KO objects, and shows or hides them.
 /// </summary>
 public class Camera_GUI : MonoBehaviour {
 
@@ -23,9 +23,16 @@ public class Camera_GUI : MonoBehaviour {
 
     void SetActiveComponentes(bool estado)
     {
+        _holder_number3.SetActive(estado);
+        _holder_number2.SetActive(estado);
+        _holder_number1.SetActive(estado);
+        _holder_fight.SetActive(estado);
+        _holder_ko.SetActive(estado);
     }
 
     public void OcultaNumerosCuenta()
     {
+        foreach (GameObject numero in numeros)
+            numero.SetActive(false);
     }
 }

@@ -185,7 +185,7 @@ public class PruebasMovimiento : MonoBehaviour {
 
     public void ApagarMovimiento()
     {
-
+        puedeMoverse = false;
     }
 
     /// <summary>

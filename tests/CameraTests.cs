@@ -56,4 +56,96 @@ public class CameraTests
         Host.Frame(0.25f);
         Escena.Near(new Vector3(10.5f, 1.5f, 0.33f), orbita.transform.position);
     }
+
+    Camara_ControlTransiciones camara;
+    Camera_OrbitHelper orbita;
+    Transform[] vistas;
+
+    static Transform Punto(string nombre, float x, float y, float z)
+    {
+        return Escena.Nuevo(nombre, x, y, z).transform;
+    }
+
+    // Views 0 to 4 (VS and four combo spots) and the orbit point for 5 to 7, each with its target.
+    void Montar()
+    {
+        Host.NewScene();
+        orbita = Escena.Nuevo("Orbita", 0, 0, 0).AddComponent<Camera_OrbitHelper>();
+        Transform ring = Punto("Ring", 0, 1, 0);
+        orbita.centros = new Transform[] { ring, ring, ring };
+        vistas = new Transform[] { Punto("VS", 0, 2, -6), Punto("P1A", -3, 1, -2), Punto("P1B", -3, 1, 2), Punto("P2A", 3, 1, -2), Punto("P2B", 3, 1, 2), orbita.transform };
+        GameObject cam = Escena.Nuevo("Camara", 0, 5, -10);
+        cam.AddComponent<Camera>();
+        camara = cam.AddComponent<Camara_ControlTransiciones>();
+        camara.posicionVS = vistas[0];
+        camara.centroVS = Punto("CentroVS", 0, 0, 0);
+        camara.orbitPoint = orbita.transform;
+        camara.orbit = orbita.gameObject;
+        camara.orbitTarget = Punto("Mira", 0, 0, 0);
+        camara.velocidad = 1;
+        camara.posiciones = new Transform[] { vistas[0], vistas[1], vistas[2], vistas[3], vistas[4], vistas[5], vistas[5], vistas[5] };
+        camara.targets = new Transform[] { ring, ring, ring, ring, ring, ring, ring, ring };
+        Host.Frame(0.25f);
+        camara.ActivaCamara(vistas[1], vistas[2], vistas[3], vistas[4], Punto("Vs", 0, 1, 0),
+            Punto("T1A", 0, 1, 0), Punto("T1B", 0, 1, 0), Punto("T2A", 0, 1, 0), Punto("T2B", 0, 1, 0),
+            ring, Punto("OrbitP1", -2, 1, 0), Punto("OrbitP2", 2, 1, 0));
+    }
+
+    // The transition takes a second at velocidad 1; then the camera rides on the view, looking at its target.
+    void LlegaA(Transform vista, Vector3 objetivo)
+    {
+        Escena.Frames(6, 0.25f);
+        Assert.Same(vista, camara.transform.parent);
+        Escena.Near(vista.position, camara.transform.position);
+        Escena.Near(objetivo, camara.orbitTarget.position);
+    }
+
+    [Fact]
+    public void ViewsChangeByCallAndKeysAndTheCameraParentsToEach()
+    {
+        Montar();
+        LlegaA(vistas[5], new Vector3(0, 1, 0));
+        Host.PressKey(KeyCode.Alpha4);
+        LlegaA(vistas[5], new Vector3(-2, 1, 0));
+        Assert.Equal(1, orbita.objetivoActual);
+        Host.PressKey(KeyCode.Alpha3);
+        Host.Frame(0.25f);
+        Host.PressKey(KeyCode.Alpha3);
+        LlegaA(vistas[4], new Vector3(0, 1, 0));
+        Escena.Near(Quaternion.LookRotation(new Vector3(-3, 0, -2), Vector3.up) * Vector3.forward, camara.transform.rotation * Vector3.forward);
+    }
+
+    [Fact]
+    public void ButtonsStepBackForwardAndToTheVsView()
+    {
+        Montar();
+        GameObject mando = Escena.Nuevo("Mando", 0, 0, 0);
+        mando.AddComponent<ComboSystem>();
+        mando.AddComponent<Player_Camera_PosicionesPorBoton>().camera = camara.gameObject;
+        Host.PressButton("Y");
+        LlegaA(vistas[0], new Vector3(0, 1, 0));
+        Host.PressButton("X");
+        LlegaA(vistas[5], new Vector3(2, 1, 0));
+        Assert.Equal(2, orbita.objetivoActual);
+        Host.PressButton("B");
+        LlegaA(vistas[0], new Vector3(0, 1, 0));
+    }
+
+    [Fact]
+    public void CountdownAndFightHoldersShowAndHide()
+    {
+        Camera_GUI gui = Escena.Objeto("GUICamara", 0, 0, 0).AddComponent<Camera_GUI>();
+        gui._holder_number3 = gui.numeros[0] = Escena.Nuevo("3", 0, 0, 0);
+        gui._holder_number2 = gui.numeros[1] = Escena.Nuevo("2", 0, 0, 0);
+        gui._holder_number1 = gui.numeros[2] = Escena.Nuevo("1", 0, 0, 0);
+        gui._holder_fight = Escena.Nuevo("Fight", 0, 0, 0);
+        gui._holder_ko = Escena.Nuevo("KO", 0, 0, 0);
+        gui.gameObject.SendMessage("SetActiveComponentes", false, SendMessageOptions.RequireReceiver);
+        Assert.False(gui._holder_fight.activeSelf || gui._holder_ko.activeSelf || gui._holder_number1.activeSelf);
+        gui.gameObject.SendMessage("SetActiveComponentes", true, SendMessageOptions.RequireReceiver);
+        Assert.True(gui._holder_fight.activeSelf && gui._holder_ko.activeSelf && gui._holder_number3.activeSelf);
+        gui.OcultaNumerosCuenta();
+        Assert.False(gui.numeros[0].activeSelf || gui.numeros[1].activeSelf || gui.numeros[2].activeSelf);
+        Assert.True(gui._holder_fight.activeSelf);
+    }
 }

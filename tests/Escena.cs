@@ -36,7 +36,7 @@ static class Escena
     public static void Toque(int dedo, TouchPhase fase, float x, float y)
     {
         Host.SetTouches(new Touch(dedo, fase, new Vector2(x, y)));
-        Host.Frame(0.1f);
+        Host.Frame(0.05f);
     }
 
     public static void Near(Vector3 esperado, Vector3 real)
@@ -56,4 +56,12 @@ public class Receptor : MonoBehaviour
     void OnTouchExit(int dedo) { mensajes.Add("OnTouchExit " + dedo); }
     void OnTouchOver(int dedo) { mensajes.Add("OnTouchOver " + dedo); }
     void OnTouchUp(int dedo) { mensajes.Add("OnTouchUp " + dedo); }
+    void OnCrossEnter(int dedo) { mensajes.Add("OnCrossEnter " + dedo); }
+    void OnCrossExit(int dedo) { mensajes.Add("OnCrossExit " + dedo); }
+    void OnTouchDownDouble(int dedo) { mensajes.Add("OnTouchDownDouble " + dedo); }
+    void OnTouchHold(int dedo) { mensajes.Add("OnTouchHold " + dedo); }
+    void OnTouchIdle(int dedo) { mensajes.Add("OnTouchIdle " + dedo); }
+    void OnTouchHoldEnded(int dedo) { mensajes.Add("OnTouchHoldEnded " + dedo); }
+    void OnTouchMoved(int dedo) { mensajes.Add("OnTouchMoved " + dedo); }
+    void OnTouchUpDouble(int dedo) { mensajes.Add("OnTouchUpDouble " + dedo); }
 }

@@ -84,4 +84,15 @@ public class FighterTests
         Host.Frame(0.1f);
         Assert.Equal(2, anim.GetInteger("golpe"));
     }
+
+    [Fact]
+    public void ApagarMovimientoStopsTheFighter()
+    {
+        PruebasMovimiento p1 = Pelea()[0];
+        Host.Frame(0.1f);
+        p1.ApagarMovimiento();
+        Host.SetAxis("Horizontal", 1);
+        Escena.Frames(3, 0.1f);
+        Escena.Near(Vector3.zero, p1.transform.position);
+    }
 }

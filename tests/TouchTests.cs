@@ -60,6 +60,48 @@ public class TouchTests
     }
 
     [Fact]
+    public void ActionsFollowTheFingerOnItsObject()
+    {
+        Montar();
+        camara.gameObject.AddComponent<AdministradorDeAcciones>();
+        Escena.Toque(0, TouchPhase.Began, 400, 240);
+        Escena.Toque(0, TouchPhase.Stationary, 400, 240);
+        Escena.Toque(0, TouchPhase.Moved, 400, 240);
+        Escena.Toque(0, TouchPhase.Moved, 400, 240);
+        Escena.Toque(0, TouchPhase.Stationary, 400, 240);
+        Escena.Toque(0, TouchPhase.Ended, 400, 240);
+        Escena.Toque(0, TouchPhase.Began, 400, 240);
+        Escena.Toque(0, TouchPhase.Ended, 400, 240);
+        Escena.Toque(0, TouchPhase.Began, 566, 240);
+        Assert.Equal(new[] { "OnCrossEnter 0", "OnTouchDown 0", "OnTouchHold 0", "OnTouchHoldEnded 0", "OnTouchMoved 0",
+            "OnTouchIdle 0", "OnTouchUp 0", "OnTouchDownDouble 0", "OnTouchUpDouble 0", "OnCrossExit 0" }, a.mensajes);
+        Assert.Equal(new[] { "OnCrossEnter 0", "OnTouchDown 0" }, b.mensajes);
+    }
+
+    [Fact]
+    public void SecondFingerReachesItsObject()
+    {
+        Montar();
+        camara.gameObject.AddComponent<AdministradorDeAcciones>();
+        Host.SetTouches(new Touch(0, TouchPhase.Began, new Vector2(400, 240)), new Touch(1, TouchPhase.Began, new Vector2(566, 240)));
+        Host.Frame(0.05f);
+        Assert.Equal(new[] { "OnCrossEnter 1", "OnTouchDown 1" }, b.mensajes);
+    }
+
+    [Fact]
+    public void SecondTouchAfterTheWindowIsASingleOne()
+    {
+        Montar();
+        camara.gameObject.AddComponent<AdministradorDeAcciones>();
+        Escena.Toque(0, TouchPhase.Began, 400, 240);
+        Escena.Toque(0, TouchPhase.Ended, 400, 240);
+        Escena.Frames(20, 0.05f);
+        Escena.Toque(0, TouchPhase.Began, 400, 240);
+        Escena.Toque(0, TouchPhase.Ended, 400, 240);
+        Assert.Equal(new[] { "OnCrossEnter 0", "OnTouchDown 0", "OnTouchUp 0", "OnCrossEnter 0", "OnTouchDown 0", "OnTouchUp 0" }, a.mensajes);
+    }
+
+    [Fact]
     public void OverlayShowsTouchSlotsAndFps()
     {
         Montar();
@@ -70,7 +112,7 @@ public class TouchTests
         Assert.StartsWith("touchCount: 1 deviceOrientation: Unknown touches: 1", Host.labels[0].text);
         Assert.StartsWith("Enabled (True) hitState: (True) firstHit: (True)", Host.labels[1].text);
         Assert.StartsWith("Enabled (False)", Host.labels[2].text);
-        Assert.Equal("FPS: 10", Host.labels[6].text);
+        Assert.Equal("FPS: 20", Host.labels[6].text);
     }
 
     [Theory]
