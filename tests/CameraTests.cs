@@ -9,15 +9,15 @@ public class CameraTests
     [Fact]
     public void PivotSitsBetweenFightersAndSetsFollowDistanceAndHeight()
     {
-        GameObject j1 = Escena.Objeto("Jugador1", 0, 0, 0);
-        GameObject j2 = Escena.Nuevo("Jugador2", 3, 0, 0);
-        SmoothFollow_cs sigue = Escena.Nuevo("PosicionVS", 0, 0, 0).AddComponent<SmoothFollow_cs>();
-        Camara_CalculaCentroJugadores centro = Escena.Nuevo("Centro", 0, 0, 0).AddComponent<Camara_CalculaCentroJugadores>();
+        GameObject j1 = Montaje.Objeto("Jugador1", 0, 0, 0);
+        GameObject j2 = Montaje.Nuevo("Jugador2", 3, 0, 0);
+        SmoothFollow_cs sigue = Montaje.Nuevo("PosicionVS", 0, 0, 0).AddComponent<SmoothFollow_cs>();
+        Camara_CalculaCentroJugadores centro = Montaje.Nuevo("Centro", 0, 0, 0).AddComponent<Camara_CalculaCentroJugadores>();
         centro.jugador1 = j1.transform;
         centro.jugador2 = j2.transform;
         centro.posicionVS = sigue.gameObject;
         Host.Frame(0.1f);
-        Escena.Near(new Vector3(1.5f, 0, 0), centro.transform.position);
+        Montaje.Near(new Vector3(1.5f, 0, 0), centro.transform.position);
         Assert.Equal(90, centro.transform.eulerAngles.y, 2);
         Assert.Equal(4, sigue.distance, 4);
         Assert.Equal(3 * 1.3f / 5.5f, sigue.height, 4);
@@ -26,13 +26,13 @@ public class CameraTests
     [Fact]
     public void FollowDampsYawAndHeightThenTakesNewDistance()
     {
-        GameObject objetivo = Escena.Objeto("Objetivo", 0, 0, 0);
+        GameObject objetivo = Montaje.Objeto("Objetivo", 0, 0, 0);
         objetivo.transform.rotation = Quaternion.Euler(0, 90, 0);
-        SmoothFollow_cs sigue = Escena.Nuevo("Camara", 0, 0, 0).AddComponent<SmoothFollow_cs>();
+        SmoothFollow_cs sigue = Montaje.Nuevo("Camara", 0, 0, 0).AddComponent<SmoothFollow_cs>();
         sigue.target = objetivo.transform;
         Host.Frame(0.1f);
         // 0.3 of the 90 degree turn and 0.2 of the 5 unit climb, 10 units behind.
-        Escena.Near(new Vector3(-10 * Sin(27), 1, -10 * Cos(27)), sigue.transform.position);
+        Montaje.Near(new Vector3(-10 * Sin(27), 1, -10 * Cos(27)), sigue.transform.position);
         Assert.Equal(27, sigue.transform.eulerAngles.y, 2);
         sigue.NuevaDistancia(4);
         Host.Frame(0.1f);
@@ -42,19 +42,19 @@ public class CameraTests
     [Fact]
     public void OrbitTurnsAroundItsCentreAndSnapsToANewOne()
     {
-        GameObject ring = Escena.Objeto("Ring", 0, 0, 0);
-        GameObject p1 = Escena.Nuevo("P1", 10, 0, 0);
-        Camera_OrbitHelper orbita = Escena.Nuevo("Orbita", 0, 0, 0).AddComponent<Camera_OrbitHelper>();
+        GameObject ring = Montaje.Objeto("Ring", 0, 0, 0);
+        GameObject p1 = Montaje.Nuevo("P1", 10, 0, 0);
+        Camera_OrbitHelper orbita = Montaje.Nuevo("Orbita", 0, 0, 0).AddComponent<Camera_OrbitHelper>();
         orbita.centros = new Transform[] { ring.transform, p1.transform, p1.transform };
         Host.Frame(0.25f);
         // A quarter second at 0.33 turns a second is 29.7 degrees around the ring, from (3, 2, 0).
-        Escena.Near(new Vector3(3 * Cos(29.7f), 2, -3 * Sin(29.7f)), orbita.transform.position);
+        Montaje.Near(new Vector3(3 * Cos(29.7f), 2, -3 * Sin(29.7f)), orbita.transform.position);
         orbita.activarRotacion(1);
         Host.Frame(0.25f);
-        Escena.Near(new Vector3(10.5f, 1.5f, 0.33f), orbita.transform.position);
+        Montaje.Near(new Vector3(10.5f, 1.5f, 0.33f), orbita.transform.position);
         orbita.desactivarRotacion();
         Host.Frame(0.25f);
-        Escena.Near(new Vector3(10.5f, 1.5f, 0.33f), orbita.transform.position);
+        Montaje.Near(new Vector3(10.5f, 1.5f, 0.33f), orbita.transform.position);
     }
 
     Camara_ControlTransiciones camara;
@@ -63,18 +63,18 @@ public class CameraTests
 
     static Transform Punto(string nombre, float x, float y, float z)
     {
-        return Escena.Nuevo(nombre, x, y, z).transform;
+        return Montaje.Nuevo(nombre, x, y, z).transform;
     }
 
     // Views 0 to 4 (VS and four combo spots) and the orbit point for 5 to 7, each with its target.
     void Montar()
     {
         Host.NewScene();
-        orbita = Escena.Nuevo("Orbita", 0, 0, 0).AddComponent<Camera_OrbitHelper>();
+        orbita = Montaje.Nuevo("Orbita", 0, 0, 0).AddComponent<Camera_OrbitHelper>();
         Transform ring = Punto("Ring", 0, 1, 0);
         orbita.centros = new Transform[] { ring, ring, ring };
         vistas = new Transform[] { Punto("VS", 0, 2, -6), Punto("P1A", -3, 1, -2), Punto("P1B", -3, 1, 2), Punto("P2A", 3, 1, -2), Punto("P2B", 3, 1, 2), orbita.transform };
-        GameObject cam = Escena.Nuevo("Camara", 0, 5, -10);
+        GameObject cam = Montaje.Nuevo("Camara", 0, 5, -10);
         cam.AddComponent<Camera>();
         camara = cam.AddComponent<Camara_ControlTransiciones>();
         camara.posicionVS = vistas[0];
@@ -94,10 +94,10 @@ public class CameraTests
     // The transition takes a second at velocidad 1; then the camera rides on the view, looking at its target.
     void LlegaA(Transform vista, Vector3 objetivo)
     {
-        Escena.Frames(6, 0.25f);
+        Montaje.Frames(6, 0.25f);
         Assert.Same(vista, camara.transform.parent);
-        Escena.Near(vista.position, camara.transform.position);
-        Escena.Near(objetivo, camara.orbitTarget.position);
+        Montaje.Near(vista.position, camara.transform.position);
+        Montaje.Near(objetivo, camara.orbitTarget.position);
     }
 
     [Fact]
@@ -112,14 +112,14 @@ public class CameraTests
         Host.Frame(0.25f);
         Host.PressKey(KeyCode.Alpha3);
         LlegaA(vistas[4], new Vector3(0, 1, 0));
-        Escena.Near(Quaternion.LookRotation(new Vector3(-3, 0, -2), Vector3.up) * Vector3.forward, camara.transform.rotation * Vector3.forward);
+        Montaje.Near(Quaternion.LookRotation(new Vector3(-3, 0, -2), Vector3.up) * Vector3.forward, camara.transform.rotation * Vector3.forward);
     }
 
     [Fact]
     public void ButtonsStepBackForwardAndToTheVsView()
     {
         Montar();
-        GameObject mando = Escena.Nuevo("Mando", 0, 0, 0);
+        GameObject mando = Montaje.Nuevo("Mando", 0, 0, 0);
         mando.AddComponent<ComboSystem>();
         mando.AddComponent<Player_Camera_PosicionesPorBoton>().camera = camara.gameObject;
         Host.PressButton("Y");
@@ -134,12 +134,12 @@ public class CameraTests
     [Fact]
     public void CountdownAndFightHoldersShowAndHide()
     {
-        Camera_GUI gui = Escena.Objeto("GUICamara", 0, 0, 0).AddComponent<Camera_GUI>();
-        gui._holder_number3 = gui.numeros[0] = Escena.Nuevo("3", 0, 0, 0);
-        gui._holder_number2 = gui.numeros[1] = Escena.Nuevo("2", 0, 0, 0);
-        gui._holder_number1 = gui.numeros[2] = Escena.Nuevo("1", 0, 0, 0);
-        gui._holder_fight = Escena.Nuevo("Fight", 0, 0, 0);
-        gui._holder_ko = Escena.Nuevo("KO", 0, 0, 0);
+        Camera_GUI gui = Montaje.Objeto("GUICamara", 0, 0, 0).AddComponent<Camera_GUI>();
+        gui._holder_number3 = gui.numeros[0] = Montaje.Nuevo("3", 0, 0, 0);
+        gui._holder_number2 = gui.numeros[1] = Montaje.Nuevo("2", 0, 0, 0);
+        gui._holder_number1 = gui.numeros[2] = Montaje.Nuevo("1", 0, 0, 0);
+        gui._holder_fight = Montaje.Nuevo("Fight", 0, 0, 0);
+        gui._holder_ko = Montaje.Nuevo("KO", 0, 0, 0);
         gui.gameObject.SendMessage("SetActiveComponentes", false, SendMessageOptions.RequireReceiver);
         Assert.False(gui._holder_fight.activeSelf || gui._holder_ko.activeSelf || gui._holder_number1.activeSelf);
         gui.gameObject.SendMessage("SetActiveComponentes", true, SendMessageOptions.RequireReceiver);

@@ -5,7 +5,7 @@ public class FighterTests
 {
     static PruebasMovimiento Luchador(string nombre, float z, PruebasMovimiento.player lado)
     {
-        GameObject go = Escena.Nuevo(nombre, 0, 0, z);
+        GameObject go = Montaje.Nuevo(nombre, 0, 0, z);
         go.AddComponent<Animator>();
         PruebasMovimiento m = go.AddComponent<PruebasMovimiento>();
         m.comboControl = go.AddComponent<ComboSystem>();
@@ -39,8 +39,8 @@ public class FighterTests
         Assert.Equal(3, p[0].controlAnimator.GetInteger("direccion"));
         Assert.Equal(7, p[1].controlAnimator.GetInteger("direccion"));
         Assert.Equal(-1, p[1].controlAnimator.GetFloat("horizontal"));
-        Escena.Near(new Vector3(0, 0, 0.3f), p[0].transform.position);
-        Escena.Near(new Vector3(0, 0, 5.3f), p[1].transform.position);
+        Montaje.Near(new Vector3(0, 0, 0.3f), p[0].transform.position);
+        Montaje.Near(new Vector3(0, 0, 5.3f), p[1].transform.position);
     }
 
     [Theory]
@@ -66,8 +66,8 @@ public class FighterTests
         Assert.True(anim.GetBool("dodgeL"));
         Host.SetAxis("Horizontal", 1);
         Host.Frame(0.1f);
-        Escena.Near(Vector3.zero, p1.transform.position);
-        Escena.Frames(5, 0.1f);
+        Montaje.Near(Vector3.zero, p1.transform.position);
+        Montaje.Frames(5, 0.1f);
         Assert.False(anim.GetBool("dodgeL"));
         Assert.True(p1.transform.position.z > 0);
 
@@ -79,7 +79,7 @@ public class FighterTests
         Host.Frame(0.1f);
         Assert.Equal(0, anim.GetInteger("golpe"));
         Assert.False(anim.GetBool("puedePegar"));
-        Escena.Frames(4, 0.1f);
+        Montaje.Frames(4, 0.1f);
         Host.PressButton("Y");
         Host.Frame(0.1f);
         Assert.Equal(2, anim.GetInteger("golpe"));
@@ -92,7 +92,7 @@ public class FighterTests
         Host.Frame(0.1f);
         p1.ApagarMovimiento();
         Host.SetAxis("Horizontal", 1);
-        Escena.Frames(3, 0.1f);
-        Escena.Near(Vector3.zero, p1.transform.position);
+        Montaje.Frames(3, 0.1f);
+        Montaje.Near(Vector3.zero, p1.transform.position);
     }
 }

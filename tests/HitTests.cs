@@ -8,9 +8,9 @@ public class HitTests
 
     GameObject Parte(string nombre, string tag, float y, float z)
     {
-        GameObject go = Escena.Nuevo(nombre, 0, y, z);
+        GameObject go = Montaje.Nuevo(nombre, 0, y, z);
         go.tag = tag;
-        Escena.Caja(go, true).size = new Vector3(0.4f, 0.4f, 0.4f);
+        Montaje.Caja(go, true).size = new Vector3(0.4f, 0.4f, 0.4f);
         return go;
     }
 
@@ -31,8 +31,8 @@ public class HitTests
 
     void Montar()
     {
-        atacante = Escena.Objeto("Atacante", 0, 0, 0).AddComponent<Control_Player>();
-        defensor = Escena.Nuevo("Defensor", 0, 0, 5).AddComponent<Control_Player>();
+        atacante = Montaje.Objeto("Atacante", 0, 0, 0).AddComponent<Control_Player>();
+        defensor = Montaje.Nuevo("Defensor", 0, 0, 5).AddComponent<Control_Player>();
         Cuerpo("Cabeza", ColisionCuerpo.ParteCuerpo.Cabeza, 2);
         Cuerpo("Torso", ColisionCuerpo.ParteCuerpo.Torso, 1);
         guanteIzquierdo = Guante(atacante, ColisionGuantes.Brazo.Izquierdo);

@@ -9,11 +9,11 @@ public class HudTests
     {
         Host.NewScene();
         Host.SetScreen(ancho, 480);
-        GUI_CalculaSetProprciones hud = Escena.Nuevo("HUD", 0, 0, 0).AddComponent<GUI_CalculaSetProprciones>();
+        GUI_CalculaSetProprciones hud = Montaje.Nuevo("HUD", 0, 0, 0).AddComponent<GUI_CalculaSetProprciones>();
         GameObject[] o = new GameObject[17];
         for (int i = 0; i < 17; i++)
         {
-            o[i] = Escena.Nuevo("Parte" + i, 0, 0, 0);
+            o[i] = Montaje.Nuevo("Parte" + i, 0, 0, 0);
             o[i].AddComponent<GUITexture>();
             partes[i] = o[i].AddComponent<GUI_Textura_MantenProporcion>();
         }

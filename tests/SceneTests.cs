@@ -6,17 +6,17 @@ public class SceneTests
     [Fact]
     public void ArenaIsInstantiatedUnderTheSpawnPointReplacedAndEliminated()
     {
-        GameObject spawn = Escena.Objeto("Spawn", 0, -1, 0);
-        GameObject arenaA = Escena.Nuevo("ArenaA", 100, 0, 0);
-        Escena.Nuevo("Luces", 100, 5, 0).transform.parent = arenaA.transform;
-        ControlArenas control = Escena.Nuevo("Arenas", 0, 0, 0).AddComponent<ControlArenas>();
-        control.arenas = new GameObject[] { arenaA, Escena.Nuevo("ArenaB", 200, 0, 0) };
+        GameObject spawn = Montaje.Objeto("Spawn", 0, -1, 0);
+        GameObject arenaA = Montaje.Nuevo("ArenaA", 100, 0, 0);
+        Montaje.Nuevo("Luces", 100, 5, 0).transform.parent = arenaA.transform;
+        ControlArenas control = Montaje.Nuevo("Arenas", 0, 0, 0).AddComponent<ControlArenas>();
+        control.arenas = new GameObject[] { arenaA, Montaje.Nuevo("ArenaB", 200, 0, 0) };
         control.arenaSpawnPoint = spawn.transform;
         control.InstanciarEscenario();
         GameObject primera = control.arenaCreada;
         Assert.Contains(primera.name, new[] { "ArenaA(Clone)", "ArenaB(Clone)" });
         Assert.Same(spawn.transform, primera.transform.parent);
-        Escena.Near(new Vector3(0, -1, 0), primera.transform.position);
+        Montaje.Near(new Vector3(0, -1, 0), primera.transform.position);
         control.InstanciarEscenario();
         Assert.True(primera == null);
         Assert.True(control.arenaCreada != null);
@@ -28,7 +28,7 @@ public class SceneTests
     [Fact]
     public void SpriteSheetSetsOffsetAndScaleForTheCurrentCell()
     {
-        GameObject sprite = Escena.Objeto("Sprite", 0, 0, 0);
+        GameObject sprite = Montaje.Objeto("Sprite", 0, 0, 0);
         sprite.AddComponent<Renderer>().material = new Material("Hoja");
         AnimatedTextureExtendedUV anim = sprite.AddComponent<AnimatedTextureExtendedUV>();
         anim.rowNumber = 1;
@@ -41,9 +41,9 @@ public class SceneTests
     [Fact]
     public void AdScreenSwapsTheCubeMaterialAndButtonsCallTheAdService()
     {
-        GameObject cubo = Escena.Objeto("Cubo", 0, 0, 0);
+        GameObject cubo = Montaje.Objeto("Cubo", 0, 0, 0);
         cubo.AddComponent<Renderer>().material = new Material("Gris");
-        CallAds ads = Escena.Nuevo("Ads", 0, 0, 0).AddComponent<CallAds>();
+        CallAds ads = Montaje.Nuevo("Ads", 0, 0, 0).AddComponent<CallAds>();
         ads.cubo = cubo;
         ads.nuevoMaterial = new Material("Rojo");
         Host.Frame(0.1f);

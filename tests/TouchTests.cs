@@ -6,32 +6,32 @@ public class TouchTests
 {
     // Camera at the origin looking along +z on an 800 x 480 screen: the centre (400, 240) hits A,
     // (566, 240) hits B, the corner hits nothing.
-    Receptor a, b;
+    Tocable a, b;
     CameraTo3D camara;
 
     void Montar()
     {
-        GameObject cam = Escena.Objeto("Camara", 0, 0, 0);
+        GameObject cam = Montaje.Objeto("Camara", 0, 0, 0);
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>();
         camara = cam.AddComponent<CameraTo3D>();
-        GameObject objA = Escena.Nuevo("A", 0, 0, 5);
-        Escena.Caja(objA, false);
-        a = objA.AddComponent<Receptor>();
-        GameObject objB = Escena.Nuevo("B", 2, 0, 5);
-        Escena.Caja(objB, false);
-        b = objB.AddComponent<Receptor>();
+        GameObject objA = Montaje.Nuevo("A", 0, 0, 5);
+        Montaje.Caja(objA, false);
+        a = objA.AddComponent<Tocable>();
+        GameObject objB = Montaje.Nuevo("B", 2, 0, 5);
+        Montaje.Caja(objB, false);
+        b = objB.AddComponent<Tocable>();
     }
 
     [Fact]
     public void TouchOnObjectSendsDownDragAndUp()
     {
         Montar();
-        Escena.Toque(0, TouchPhase.Began, 400, 240);
-        Escena.Near(new Vector3(0, 0, 4.5f), camara.getTouchesInfo_touchPosition3D(0));
+        Montaje.Toque(0, TouchPhase.Began, 400, 240);
+        Montaje.Near(new Vector3(0, 0, 4.5f), camara.getTouchesInfo_touchPosition3D(0));
         Assert.Same(a.gameObject, camara.getTouchesInfo_actualHitObject(0));
-        Escena.Toque(0, TouchPhase.Moved, 400, 240);
-        Escena.Toque(0, TouchPhase.Ended, 400, 240);
+        Montaje.Toque(0, TouchPhase.Moved, 400, 240);
+        Montaje.Toque(0, TouchPhase.Ended, 400, 240);
         Assert.Equal(new[] { "OnTouchDown 0", "OnTouchDrag 0", "OnTouchUp 0" }, a.mensajes.Distinct());
         Assert.Empty(b.mensajes);
     }
@@ -40,11 +40,11 @@ public class TouchTests
     public void FingerLeavingItsFirstObjectSendsExitOverEnter()
     {
         Montar();
-        Escena.Toque(0, TouchPhase.Began, 400, 240);
-        Escena.Toque(0, TouchPhase.Moved, 566, 240);
-        Escena.Toque(0, TouchPhase.Stationary, 566, 240);
-        Escena.Toque(0, TouchPhase.Moved, 400, 240);
-        Escena.Toque(0, TouchPhase.Moved, 0, 0);
+        Montaje.Toque(0, TouchPhase.Began, 400, 240);
+        Montaje.Toque(0, TouchPhase.Moved, 566, 240);
+        Montaje.Toque(0, TouchPhase.Stationary, 566, 240);
+        Montaje.Toque(0, TouchPhase.Moved, 400, 240);
+        Montaje.Toque(0, TouchPhase.Moved, 0, 0);
         Assert.Equal(new[] { "OnTouchDown 0", "OnTouchEnter 0", "OnTouchExit 0" }, a.mensajes);
         Assert.Equal(new[] { "OnTouchExit 0", "OnTouchOver 0" }, b.mensajes);
     }
@@ -54,7 +54,7 @@ public class TouchTests
     {
         Montar();
         camara.enableMessagesSending(false);
-        Escena.Toque(0, TouchPhase.Began, 400, 240);
+        Montaje.Toque(0, TouchPhase.Began, 400, 240);
         Assert.Empty(a.mensajes);
         Assert.True(camara.getTouchesInfo_hitState(0));
     }
@@ -64,15 +64,15 @@ public class TouchTests
     {
         Montar();
         camara.gameObject.AddComponent<AdministradorDeAcciones>();
-        Escena.Toque(0, TouchPhase.Began, 400, 240);
-        Escena.Toque(0, TouchPhase.Stationary, 400, 240);
-        Escena.Toque(0, TouchPhase.Moved, 400, 240);
-        Escena.Toque(0, TouchPhase.Moved, 400, 240);
-        Escena.Toque(0, TouchPhase.Stationary, 400, 240);
-        Escena.Toque(0, TouchPhase.Ended, 400, 240);
-        Escena.Toque(0, TouchPhase.Began, 400, 240);
-        Escena.Toque(0, TouchPhase.Ended, 400, 240);
-        Escena.Toque(0, TouchPhase.Began, 566, 240);
+        Montaje.Toque(0, TouchPhase.Began, 400, 240);
+        Montaje.Toque(0, TouchPhase.Stationary, 400, 240);
+        Montaje.Toque(0, TouchPhase.Moved, 400, 240);
+        Montaje.Toque(0, TouchPhase.Moved, 400, 240);
+        Montaje.Toque(0, TouchPhase.Stationary, 400, 240);
+        Montaje.Toque(0, TouchPhase.Ended, 400, 240);
+        Montaje.Toque(0, TouchPhase.Began, 400, 240);
+        Montaje.Toque(0, TouchPhase.Ended, 400, 240);
+        Montaje.Toque(0, TouchPhase.Began, 566, 240);
         Assert.Equal(new[] { "OnCrossEnter 0", "OnTouchDown 0", "OnTouchHold 0", "OnTouchHoldEnded 0", "OnTouchMoved 0",
             "OnTouchIdle 0", "OnTouchUp 0", "OnTouchDownDouble 0", "OnTouchUpDouble 0", "OnCrossExit 0" }, a.mensajes);
         Assert.Equal(new[] { "OnCrossEnter 0", "OnTouchDown 0" }, b.mensajes);
@@ -93,11 +93,11 @@ public class TouchTests
     {
         Montar();
         camara.gameObject.AddComponent<AdministradorDeAcciones>();
-        Escena.Toque(0, TouchPhase.Began, 400, 240);
-        Escena.Toque(0, TouchPhase.Ended, 400, 240);
-        Escena.Frames(20, 0.05f);
-        Escena.Toque(0, TouchPhase.Began, 400, 240);
-        Escena.Toque(0, TouchPhase.Ended, 400, 240);
+        Montaje.Toque(0, TouchPhase.Began, 400, 240);
+        Montaje.Toque(0, TouchPhase.Ended, 400, 240);
+        Montaje.Frames(20, 0.05f);
+        Montaje.Toque(0, TouchPhase.Began, 400, 240);
+        Montaje.Toque(0, TouchPhase.Ended, 400, 240);
         Assert.Equal(new[] { "OnCrossEnter 0", "OnTouchDown 0", "OnTouchUp 0", "OnCrossEnter 0", "OnTouchDown 0", "OnTouchUp 0" }, a.mensajes);
     }
 
@@ -107,7 +107,7 @@ public class TouchTests
         Montar();
         camara.showTouchesInfo = true;
         camara.showGameInfo = true;
-        Escena.Toque(0, TouchPhase.Began, 400, 240);
+        Montaje.Toque(0, TouchPhase.Began, 400, 240);
         Assert.Equal(8, Host.labels.Count);
         Assert.StartsWith("touchCount: 1 deviceOrientation: Unknown touches: 1", Host.labels[0].text);
         Assert.StartsWith("Enabled (True) hitState: (True) firstHit: (True)", Host.labels[1].text);
@@ -123,7 +123,7 @@ public class TouchTests
     {
         Montar();
         camara.showGameInfo = true;
-        Escena.Frames(30, dt);
+        Montaje.Frames(30, dt);
         Assert.Equal(texto, Host.labels[1].text);
         Assert.Equal(rojo, Host.labels[1].color.r);
         Assert.Equal(verde, Host.labels[1].color.g);
