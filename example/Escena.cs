@@ -45,7 +45,7 @@ public class Escena
     }
 
     // A fighter with its animator, input, movement and life; partes gets its head, torso and left and right gloves.
-    static PruebasMovimiento Luchador(string nombre, float z, PruebasMovimiento.player lado, Transform[] partes)
+    public static PruebasMovimiento Luchador(string nombre, float z, PruebasMovimiento.player lado, Transform[] partes)
     {
         GameObject go = Objeto(nombre, 0, 0, z, null);
         go.AddComponent<Animator>();

@@ -3,31 +3,9 @@ using Xunit;
 
 public class FighterTests
 {
-    static PruebasMovimiento Luchador(string nombre, float z, PruebasMovimiento.player lado)
-    {
-        GameObject go = Montaje.Nuevo(nombre, 0, 0, z);
-        go.AddComponent<Animator>();
-        PruebasMovimiento m = go.AddComponent<PruebasMovimiento>();
-        m.comboControl = go.AddComponent<ComboSystem>();
-        m.posicionJugador = lado;
-        m.duracionDeEvasion = 0.5f;
-        m.layer_ParteInferior = 1;
-        AnimationClip clip = new AnimationClip();
-        clip.length = 1;
-        m.ani_Golpe_X = m.ani_Golpe_Y = m.ani_Golpe_A = m.ani_Golpe_B = clip;
-        m.ani_Combo1 = m.ani_Combo2 = m.ani_Combo3 = clip;
-        return m;
-    }
-
     static PruebasMovimiento[] Pelea()
     {
-        Host.NewScene();
-        PruebasMovimiento p1 = Luchador("P1", 0, PruebasMovimiento.player.Jugador1);
-        PruebasMovimiento p2 = Luchador("P2", 5, PruebasMovimiento.player.Jugador2);
-        p2.transform.rotation = Quaternion.Euler(0, 180, 0);
-        p1.contrincante = p2.gameObject;
-        p2.contrincante = p1.gameObject;
-        return new PruebasMovimiento[] { p1, p2 };
+        return Montaje.Pelea(new Transform[4], new Transform[4]);
     }
 
     [Fact]

@@ -4,48 +4,23 @@ using Xunit;
 public class HitTests
 {
     Control_Player atacante, defensor;
-    GameObject guanteIzquierdo, guanteDerecho, guantePropio;
-
-    GameObject Parte(string nombre, string tag, float y, float z)
-    {
-        GameObject go = Montaje.Nuevo(nombre, 0, y, z);
-        go.tag = tag;
-        Montaje.Caja(go, true).size = new Vector3(0.4f, 0.4f, 0.4f);
-        return go;
-    }
-
-    GameObject Guante(Control_Player duenio, ColisionGuantes.Brazo brazo)
-    {
-        ColisionGuantes g = Parte("Guante", "Guantes", 0, 2).AddComponent<ColisionGuantes>();
-        g.listenerPlayer = duenio.gameObject;
-        g.brazo = brazo;
-        return g.gameObject;
-    }
-
-    void Cuerpo(string nombre, ColisionCuerpo.ParteCuerpo parte, float y)
-    {
-        ColisionCuerpo c = Parte(nombre, "PuntoImpacto", y, 5).AddComponent<ColisionCuerpo>();
-        c.listenerPlayer = defensor.gameObject;
-        c.parteCuerpo = parte;
-    }
+    Transform[] partesAtacante = new Transform[4], partesDefensor = new Transform[4];
 
     void Montar()
     {
-        atacante = Montaje.Objeto("Atacante", 0, 0, 0).AddComponent<Control_Player>();
-        defensor = Montaje.Nuevo("Defensor", 0, 0, 5).AddComponent<Control_Player>();
-        Cuerpo("Cabeza", ColisionCuerpo.ParteCuerpo.Cabeza, 2);
-        Cuerpo("Torso", ColisionCuerpo.ParteCuerpo.Torso, 1);
-        guanteIzquierdo = Guante(atacante, ColisionGuantes.Brazo.Izquierdo);
-        guanteDerecho = Guante(atacante, ColisionGuantes.Brazo.Derecho);
-        guantePropio = Guante(defensor, ColisionGuantes.Brazo.Derecho);
+        PruebasMovimiento[] p = Montaje.Pelea(partesAtacante, partesDefensor);
+        atacante = p[0].GetComponent<Control_Player>();
+        defensor = p[1].GetComponent<Control_Player>();
         Host.Frame(0.1f);
     }
 
-    void Golpe(GameObject guante, float y)
+    // Carries the glove onto a body part for a frame, then back.
+    void Golpe(Transform guante, Transform parte)
     {
-        guante.transform.position = new Vector3(0, y, 5);
+        Vector3 guardia = guante.position;
+        guante.position = parte.position;
         Host.Frame(0.1f);
-        guante.transform.position = new Vector3(0, 0, 2);
+        guante.position = guardia;
         Host.Frame(0.1f);
     }
 
@@ -53,12 +28,12 @@ public class HitTests
     public void GloveOnTheOtherFighterReportsZoneArmAndForce()
     {
         Montar();
-        Golpe(guanteDerecho, 2);
+        Golpe(partesAtacante[3], partesDefensor[0]);
         Assert.Equal(90, defensor.vida);
-        Assert.Contains("Defensor recibe golpe: zona 1, brazo 2, posicion (0.00, 2.00, 5.00), fuerza 10, vida 90", Host.logs);
-        Golpe(guanteIzquierdo, 1);
+        Assert.Contains("P2 recibe golpe: zona 1, brazo 2, posicion (0.00, 1.60, 5.00), fuerza 10, vida 90", Host.logs);
+        Golpe(partesAtacante[2], partesDefensor[1]);
         Assert.Equal(80, defensor.vida);
-        Assert.Contains(Host.logs, l => l.StartsWith("Defensor recibe golpe: zona 2, brazo 1"));
+        Assert.Contains(Host.logs, l => l.StartsWith("P2 recibe golpe: zona 2, brazo 1"));
     }
 
     [Fact]
@@ -66,13 +41,13 @@ public class HitTests
     {
         Montar();
         defensor.defensa = true;
-        Golpe(guanteDerecho, 2);
+        Golpe(partesAtacante[3], partesDefensor[0]);
         Assert.Equal(100, defensor.vida);
         atacante.superGolpe = true;
-        Golpe(guanteDerecho, 2);
+        Golpe(partesAtacante[3], partesDefensor[0]);
         Assert.False(defensor.defensa);
         Assert.Equal(90, defensor.vida);
-        Golpe(guantePropio, 2);
+        Golpe(partesDefensor[3], partesDefensor[1]);
         Assert.Equal(90, defensor.vida);
     }
 }
