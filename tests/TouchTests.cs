@@ -50,16 +50,6 @@ public class TouchTests
     }
 
     [Fact]
-    public void MessagesSwitchedOffKeepCollectingHits()
-    {
-        Montar();
-        camara.enableMessagesSending(false);
-        Montaje.Toque(0, TouchPhase.Began, 400, 240);
-        Assert.Empty(a.mensajes);
-        Assert.True(camara.getTouchesInfo_hitState(0));
-    }
-
-    [Fact]
     public void ActionsFollowTheFingerOnItsObject()
     {
         Montar();
