@@ -27,8 +27,8 @@ public class ComboSystem : MonoBehaviour {
     // 0 inside the dead zone, else 1 up, 2 up-right, 3 right ... 8 up-left, clockwise.
     public int GetJoystickDirection()
     {
-        float horizontal = Input.GetAxis("Horizontal");
-        float vertical = Input.GetAxis("Vertical");
+        float horizontal = GetAxis("Horizontal");
+        float vertical = GetAxis("Vertical");
         if (horizontal * horizontal + vertical * vertical < zonaMuerta * zonaMuerta)
             return 0;
         int sector = (int)Math.Round(Math.Atan2(horizontal, vertical) / (Math.PI / 4));
