@@ -57,11 +57,11 @@ public class AdministradorDeAcciones : MonoBehaviour{
 			for(int i=0;i<ActionsInfos.Length;i++){
 				ActionsInfos[i].LastHitTime = 0;
 			}
+			TouchesCount = ActionsInfos.Length - 1;
 		}
 		
 		private void Update()						//Funcion de Actualizacion, se Actualiza cada vez que hay un cambio sobre la aplicacion
 		{		
-			TouchesCount = Input.touchCount;
 			
 			
 			

@@ -69,10 +69,10 @@ public class Camara_ControlTransiciones : MonoBehaviour {
 
             if (transicion)
             {
-                // porcentaje is multiplied by velocidad on every frame, so the transition is not
-                // linear in time; it ends when porcentaje reaches velocidad.
+                // porcentaje is the time since the transition began, so velocidad is its length
+                // in seconds; it ends when porcentaje reaches velocidad.
                 porcentaje = (porcentaje 
-                    + Time.deltaTime) * velocidad;
+                    + Time.deltaTime);
                 if (porcentaje < velocidad)
                 {
                     gameObject.transform.position =

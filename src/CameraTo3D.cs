@@ -320,7 +320,7 @@ using UnityEngine;
 					// On Began the hit object becomes both first and current object, and whether
 					// it exists sets both firstHit and hitState.
 					TouchesInfo[Input.touches[i].fingerId].hitState = TouchesInfo[Input.touches[i].fingerId].firstHit = (TouchesInfo[Input.touches[i].fingerId].firstHitObject = TouchesInfo[Input.touches[i].fingerId].actualHitObject = EmiteRayo(Input.touches[i].position,Input.touches[i].phase,TouchesInfo[Input.touches[i].fingerId].firstHitObject,TouchesInfo[Input.touches[i].fingerId].hitState,ref TouchesInfo[Input.touches[i].fingerId].touchPosition3D,ref TouchesInfo[Input.touches[i].fingerId].touchPosition3DNormal,ref TouchesInfo[Input.touches[i].fingerId].distancia,TouchesInfo[Input.touches[i].fingerId].actualHitObject,Input.touches[i].fingerId));
-                    TouchesInfo[i].justEnded = true;
+                    TouchesInfo[Input.touches[i].fingerId].justEnded = true;
                 }	
 				else{
 					// Later phases keep firstHitObject and update only the current object.
@@ -330,11 +330,11 @@ using UnityEngine;
 					
 				if(Input.touches[i].phase == TouchPhase.Ended || Input.touches[i].phase == TouchPhase.Canceled){
 			
-			        if(TouchesInfo[i].justEnded){
+			        if(TouchesInfo[Input.touches[i].fingerId].justEnded){
 			            TouchesInfo[Input.touches[i].fingerId].hitState = (TouchesInfo[Input.touches[i].fingerId].actualHitObject = EmiteRayo(Input.touches[i].position,Input.touches[i].phase,TouchesInfo[Input.touches[i].fingerId].firstHitObject,TouchesInfo[Input.touches[i].fingerId].hitState,ref TouchesInfo[Input.touches[i].fingerId].touchPosition3D,ref TouchesInfo[Input.touches[i].fingerId].touchPosition3DNormal,ref TouchesInfo[Input.touches[i].fingerId].distancia,TouchesInfo[Input.touches[i].fingerId].actualHitObject,Input.touches[i].fingerId));
-			                TouchesInfo[i].justEnded = false;		                
+			                TouchesInfo[Input.touches[i].fingerId].justEnded = false;		                
 			            }else{
-								TouchesInfo[i].justEnded = true;
+								TouchesInfo[Input.touches[i].fingerId].justEnded = true;
 								TouchesInfo[Input.touches[i].fingerId].enabled = false;
 								TouchesInfo[Input.touches[i].fingerId].firstHit = false;
 								TouchesInfo[Input.touches[i].fingerId].firstHitObject = null;
@@ -352,7 +352,7 @@ using UnityEngine;
 		//end touches inforce all the must disable
 		public void endTouches()
 		{
-			for(int i=0;i<TouchesInfo.Length-1;++i){
+			for(int i=0;i<TouchesInfo.Length;++i){
 		
 				// A slot with justEnded false is cleared here on every call.
 				if(TouchesInfo[i].justEnded == false){

@@ -116,6 +116,17 @@ public class CameraTests
     }
 
     [Fact]
+    public void TransitionLastsVelocidadSeconds()
+    {
+        Montar();
+        camara.velocidad = 0.5f;
+        Montaje.Frames(3, 0.125f);
+        Assert.Null(camara.transform.parent);
+        Host.Frame(0.125f);
+        Assert.Same(vistas[5], camara.transform.parent);
+    }
+
+    [Fact]
     public void ButtonsStepBackForwardAndToTheVsView()
     {
         Montar();

@@ -26,6 +26,14 @@ public class SceneTests
     }
 
     [Fact]
+    public void EliminatingBeforeAnyArenaDoesNothing()
+    {
+        ControlArenas control = Montaje.Objeto("Arenas", 0, 0, 0).AddComponent<ControlArenas>();
+        control.EliminarEscenario();
+        Assert.True(control.arenaCreada == null);
+    }
+
+    [Fact]
     public void SpriteSheetSetsOffsetAndScaleForTheCurrentCell()
     {
         GameObject sprite = Montaje.Objeto("Sprite", 0, 0, 0);

@@ -69,13 +69,41 @@ public class TouchTests
     }
 
     [Fact]
-    public void SecondFingerReachesItsObject()
+    public void FingerReleasedAfterAnotherLiftsReachesItsObject()
     {
         Montar();
         camara.gameObject.AddComponent<AdministradorDeAcciones>();
-        Host.SetTouches(new Touch(0, TouchPhase.Began, new Vector2(400, 240)), new Touch(1, TouchPhase.Began, new Vector2(566, 240)));
+        Host.SetTouches(new Touch(0, TouchPhase.Began, new Vector2(400, 240)), new Touch(2, TouchPhase.Began, new Vector2(566, 240)));
         Host.Frame(0.05f);
-        Assert.Equal(new[] { "OnCrossEnter 1", "OnTouchDown 1" }, b.mensajes);
+        Host.SetTouches(new Touch(0, TouchPhase.Ended, new Vector2(400, 240)), new Touch(2, TouchPhase.Stationary, new Vector2(566, 240)));
+        Host.Frame(0.05f);
+        Montaje.Toque(2, TouchPhase.Ended, 566, 240);
+        Montaje.Frames(20, 0.05f);
+        Assert.Equal(new[] { "OnCrossEnter 2", "OnTouchDown 2", "OnTouchHold 2", "OnTouchUp 2" }, b.mensajes);
+    }
+
+    [Fact]
+    public void FingerSixIsReleasedOnce()
+    {
+        Montar();
+        camara.gameObject.AddComponent<AdministradorDeAcciones>();
+        Montaje.Toque(5, TouchPhase.Began, 400, 240);
+        Montaje.Toque(5, TouchPhase.Ended, 400, 240);
+        Montaje.Frames(3, 0.05f);
+        Assert.Equal(new[] { "OnCrossEnter 5", "OnTouchDown 5", "OnTouchUp 5" }, a.mensajes);
+    }
+
+    [Fact]
+    public void FingerKeepsItsSlotWhenAFingerListedBeforeItLifts()
+    {
+        Montar();
+        Host.SetTouches(new Touch(3, TouchPhase.Began, new Vector2(566, 240)), new Touch(0, TouchPhase.Began, new Vector2(400, 240)));
+        Host.Frame(0.05f);
+        Host.SetTouches(new Touch(3, TouchPhase.Ended, new Vector2(566, 240)), new Touch(0, TouchPhase.Stationary, new Vector2(400, 240)));
+        Host.Frame(0.05f);
+        Montaje.Toque(0, TouchPhase.Stationary, 400, 240);
+        Montaje.Toque(0, TouchPhase.Ended, 400, 240);
+        Assert.Equal(new[] { "OnTouchDown 0", "OnTouchDrag 0", "OnTouchUp 0" }, a.mensajes.Distinct());
     }
 
     [Fact]

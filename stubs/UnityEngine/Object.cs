@@ -54,6 +54,8 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
+            if (ReferenceEquals(obj, null))
+                return;
             GameObject go = obj as GameObject;
             if (!ReferenceEquals(go, null))
             {
