@@ -65,6 +65,7 @@ public class AdministradorDeAcciones : MonoBehaviour{
 			
 			
 			
+			
 			// The bound is inclusive, so TouchesCount must stay at most 5 to index the six-entry
 			// arrays.
 			for(int i=0; i<= TouchesCount; i++)		//For que recorre cada dedo presente en la pantalla del aparato
