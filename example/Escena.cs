@@ -79,6 +79,25 @@ public class Escena
         return m;
     }
 
+    // The HUD layout table with its 17 textures, each named as the field that holds it.
+    public static GameObject[] Hud()
+    {
+        GUI_CalculaSetProprciones hud = Objeto("HUD", 0, 0, 0, null).AddComponent<GUI_CalculaSetProprciones>();
+        GameObject[] partes = new GameObject[17];
+        string[] nombres = { "btnA", "btnB", "btnG", "btnPausa", "btnS", "btnX", "btnY", "stick", "stickbase", "p1life", "p1pow1", "p1pow2", "p1pow3", "p2life", "p2pow1", "p2pow2", "p2pow3" };
+        for (int i = 0; i < 17; i++)
+        {
+            partes[i] = Objeto(nombres[i], 0, 0, 0, hud.gameObject);
+            partes[i].AddComponent<GUITexture>();
+            partes[i].AddComponent<GUI_Textura_MantenProporcion>();
+        }
+        hud.btnA = partes[0]; hud.btnB = partes[1]; hud.btnG = partes[2]; hud.btnPausa = partes[3]; hud.btnS = partes[4]; hud.btnX = partes[5]; hud.btnY = partes[6];
+        hud.stick = partes[7]; hud.stickbase = partes[8];
+        hud.p1life = partes[9]; hud.p1pow1 = partes[10]; hud.p1pow2 = partes[11]; hud.p1pow3 = partes[12];
+        hud.p2life = partes[13]; hud.p2pow1 = partes[14]; hud.p2pow2 = partes[15]; hud.p2pow3 = partes[16];
+        return partes;
+    }
+
     static AnimationClip Clip(float duracion)
     {
         AnimationClip clip = new AnimationClip();
@@ -132,20 +151,8 @@ public class Escena
         arenas.arenas = new GameObject[] { neon, Objeto("ArenaClasica", 0, -60, 0, null) };
         arenas.arenaSpawnPoint = Objeto("SpawnArena", 0, -0.1f, 0, null).transform;
 
-        // HUD: the layout table and the 17 textures it sizes, the countdown and fight/KO holders.
-        GUI_CalculaSetProprciones hud = Objeto("HUD", 0, 0, 0, null).AddComponent<GUI_CalculaSetProprciones>();
-        GameObject[] partes = new GameObject[17];
-        string[] nombres = { "btnA", "btnB", "btnG", "btnPausa", "btnS", "btnX", "btnY", "stick", "stickbase", "p1life", "p1pow1", "p1pow2", "p1pow3", "p2life", "p2pow1", "p2pow2", "p2pow3" };
-        for (int i = 0; i < 17; i++)
-        {
-            partes[i] = Objeto(nombres[i], 0, 0, 0, hud.gameObject);
-            partes[i].AddComponent<GUITexture>();
-            partes[i].AddComponent<GUI_Textura_MantenProporcion>();
-        }
-        hud.btnA = partes[0]; hud.btnB = partes[1]; hud.btnG = partes[2]; hud.btnPausa = partes[3]; hud.btnS = partes[4]; hud.btnX = partes[5]; hud.btnY = partes[6];
-        hud.stick = partes[7]; hud.stickbase = partes[8];
-        hud.p1life = partes[9]; hud.p1pow1 = partes[10]; hud.p1pow2 = partes[11]; hud.p1pow3 = partes[12];
-        hud.p2life = partes[13]; hud.p2pow1 = partes[14]; hud.p2pow2 = partes[15]; hud.p2pow3 = partes[16];
+        // HUD: the layout table and the textures it sizes, the countdown and fight/KO holders.
+        GameObject[] partes = Hud();
         Camera_GUI cuenta = Objeto("GUICamara", 0, 0, 0, null).AddComponent<Camera_GUI>();
         cuenta._holder_number3 = cuenta.numeros[0] = Objeto("Numero3", 0, 0, 0, null);
         cuenta._holder_number2 = cuenta.numeros[1] = Objeto("Numero2", 0, 0, 0, null);
@@ -326,7 +333,7 @@ public class Escena
         Seccion("14. HUD layout (GUI_CalculaSetProprciones, GUI_Textura_MantenProporcion)");
         Console.WriteLine("  screen " + Screen.width + " x " + Screen.height);
         foreach (int i in new int[] { 0, 7, 9, 13 })
-            Console.WriteLine("  " + nombres[i] + ": pixelInset " + partes[i].GetComponent<GUITexture>().pixelInset);
+            Console.WriteLine("  " + partes[i].name + ": pixelInset " + partes[i].GetComponent<GUITexture>().pixelInset);
 
         Seccion("15. Countdown and fight/KO holders (Camera_GUI)");
         cuenta.gameObject.SendMessage("SetActiveComponentes", true, SendMessageOptions.RequireReceiver);

@@ -9,18 +9,9 @@ public class HudTests
     {
         Host.NewScene();
         Host.SetScreen(ancho, 480);
-        GUI_CalculaSetProprciones hud = Montaje.Nuevo("HUD", 0, 0, 0).AddComponent<GUI_CalculaSetProprciones>();
-        GameObject[] o = new GameObject[17];
+        GameObject[] o = Escena.Hud();
         for (int i = 0; i < 17; i++)
-        {
-            o[i] = Montaje.Nuevo("Parte" + i, 0, 0, 0);
-            o[i].AddComponent<GUITexture>();
-            partes[i] = o[i].AddComponent<GUI_Textura_MantenProporcion>();
-        }
-        hud.btnA = o[0]; hud.btnB = o[1]; hud.btnG = o[2]; hud.btnPausa = o[3]; hud.btnS = o[4]; hud.btnX = o[5]; hud.btnY = o[6];
-        hud.stick = o[7]; hud.stickbase = o[8];
-        hud.p1life = o[9]; hud.p1pow1 = o[10]; hud.p1pow2 = o[11]; hud.p1pow3 = o[12];
-        hud.p2life = o[13]; hud.p2pow1 = o[14]; hud.p2pow2 = o[15]; hud.p2pow3 = o[16];
+            partes[i] = o[i].GetComponent<GUI_Textura_MantenProporcion>();
         Host.Frame(0.1f);
     }
 
