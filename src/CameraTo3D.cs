@@ -236,9 +236,9 @@ using UnityEngine;
                 }
                	
                 // With the still finger on the first object: OnTouchDrag if it was already on it,
-                // OnTouchEnter if it has just come back. Off that object: OnTouchExit if it has
-                // just left it, otherwise OnTouchOver. All of these go to the object now under the
-                // ray, including OnTouchExit.
+                // OnTouchEnter if it has just come back. Off that object: OnTouchExit to the first
+                // object if it has just left it, otherwise OnTouchOver. The others go to the object
+                // now under the ray.
                 if(touchPhase == TouchPhase.Stationary){
 					if(useOriginalObject){
 						if(isOriginal){       //Original Object is the previous object
@@ -248,7 +248,7 @@ using UnityEngine;
 						}
 					}else{
 						if(isOriginal){		// End the after Object 
-							RayHitInfo.collider.gameObject.SendMessage("OnTouchExit", fingerID,SendMessageOptions.DontRequireReceiver);												
+							OriginalHitObject.SendMessage("OnTouchExit", fingerID,SendMessageOptions.DontRequireReceiver);												
 						}else{
 							RayHitInfo.collider.gameObject.SendMessage("OnTouchOver", fingerID,SendMessageOptions.DontRequireReceiver);						
 						}
@@ -264,7 +264,7 @@ using UnityEngine;
 						}
 					}else{
 						if(isOriginal){		// End the after Object 
-							RayHitInfo.collider.gameObject.SendMessage("OnTouchExit", fingerID,SendMessageOptions.DontRequireReceiver);												
+							OriginalHitObject.SendMessage("OnTouchExit", fingerID,SendMessageOptions.DontRequireReceiver);												
 						}else{
 							RayHitInfo.collider.gameObject.SendMessage("OnTouchOver", fingerID,SendMessageOptions.DontRequireReceiver);						
 						}
@@ -322,8 +322,9 @@ using UnityEngine;
 					TouchesInfo[Input.touches[i].fingerId].hitState = TouchesInfo[Input.touches[i].fingerId].firstHit = (TouchesInfo[Input.touches[i].fingerId].firstHitObject = TouchesInfo[Input.touches[i].fingerId].actualHitObject = EmiteRayo(Input.touches[i].position,Input.touches[i].phase,TouchesInfo[Input.touches[i].fingerId].firstHitObject,TouchesInfo[Input.touches[i].fingerId].hitState,ref TouchesInfo[Input.touches[i].fingerId].touchPosition3D,ref TouchesInfo[Input.touches[i].fingerId].touchPosition3DNormal,ref TouchesInfo[Input.touches[i].fingerId].distancia,TouchesInfo[Input.touches[i].fingerId].actualHitObject,Input.touches[i].fingerId));
                     TouchesInfo[Input.touches[i].fingerId].justEnded = true;
                 }	
-				else{
-					// Later phases keep firstHitObject and update only the current object.
+				else if(Input.touches[i].phase != TouchPhase.Ended && Input.touches[i].phase != TouchPhase.Canceled){
+					// Moved and Stationary keep firstHitObject and update only the current object;
+					// Ended and Canceled emit their one ray below.
 					TouchesInfo[Input.touches[i].fingerId].hitState = (TouchesInfo[Input.touches[i].fingerId].actualHitObject = EmiteRayo(Input.touches[i].position,Input.touches[i].phase,TouchesInfo[Input.touches[i].fingerId].firstHitObject,TouchesInfo[Input.touches[i].fingerId].hitState,ref TouchesInfo[Input.touches[i].fingerId].touchPosition3D,ref TouchesInfo[Input.touches[i].fingerId].touchPosition3DNormal,ref TouchesInfo[Input.touches[i].fingerId].distancia,TouchesInfo[Input.touches[i].fingerId].actualHitObject,Input.touches[i].fingerId));
 				}
 

@@ -28,7 +28,7 @@ public class Camera_OrbitHelper : MonoBehaviour {
             // before it keeps orbiting.
             if (objetivoActual != objetivoAnterior)
             {
-                transform.position = centros[objetivoActual].position + referenciaRotacion[objetivoActual];
+                transform.position = centros[objetivoActual].position + new Vector3(referenciaRotacion[objetivoActual].x, referenciaRotacion[objetivoActual].y, 0);
             }
 
             objetivoAnterior = objetivoActual;

@@ -51,10 +51,10 @@ public class CameraTests
         Montaje.Near(new Vector3(3 * Cos(29.7f), 2, -3 * Sin(29.7f)), orbita.transform.position);
         orbita.activarRotacion(1);
         Host.Frame(0.25f);
-        Montaje.Near(new Vector3(10.5f, 1.5f, 0.33f), orbita.transform.position);
+        Montaje.Near(new Vector3(10.5f, 1.5f, 0), orbita.transform.position);
         orbita.desactivarRotacion();
         Host.Frame(0.25f);
-        Montaje.Near(new Vector3(10.5f, 1.5f, 0.33f), orbita.transform.position);
+        Montaje.Near(new Vector3(10.5f, 1.5f, 0), orbita.transform.position);
     }
 
     Camara_ControlTransiciones camara;

@@ -32,7 +32,7 @@ public class TouchTests
         Assert.Same(a.gameObject, camara.getTouchesInfo_actualHitObject(0));
         Montaje.Toque(0, TouchPhase.Moved, 400, 240);
         Montaje.Toque(0, TouchPhase.Ended, 400, 240);
-        Assert.Equal(new[] { "OnTouchDown 0", "OnTouchDrag 0", "OnTouchUp 0" }, a.mensajes.Distinct());
+        Assert.Equal(new[] { "OnTouchDown 0", "OnTouchDrag 0", "OnTouchUp 0" }, a.mensajes);
         Assert.Empty(b.mensajes);
     }
 
@@ -45,8 +45,8 @@ public class TouchTests
         Montaje.Toque(0, TouchPhase.Stationary, 566, 240);
         Montaje.Toque(0, TouchPhase.Moved, 400, 240);
         Montaje.Toque(0, TouchPhase.Moved, 0, 0);
-        Assert.Equal(new[] { "OnTouchDown 0", "OnTouchEnter 0", "OnTouchExit 0" }, a.mensajes);
-        Assert.Equal(new[] { "OnTouchExit 0", "OnTouchOver 0" }, b.mensajes);
+        Assert.Equal(new[] { "OnTouchDown 0", "OnTouchExit 0", "OnTouchEnter 0", "OnTouchExit 0" }, a.mensajes);
+        Assert.Equal(new[] { "OnTouchOver 0" }, b.mensajes);
     }
 
     [Fact]
