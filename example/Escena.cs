@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class Escena
 {
-    static GameObject Objeto(string nombre, float x, float y, float z, GameObject padre)
+    public static GameObject Objeto(string nombre, float x, float y, float z, GameObject padre)
     {
         GameObject go = new GameObject(nombre);
         go.transform.position = new Vector3(x, y, z);

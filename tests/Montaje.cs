@@ -14,9 +14,7 @@ static class Montaje
 
     public static GameObject Nuevo(string nombre, float x, float y, float z)
     {
-        GameObject go = new GameObject(nombre);
-        go.transform.position = new Vector3(x, y, z);
-        return go;
+        return Escena.Objeto(nombre, x, y, z, null);
     }
 
     public static BoxCollider Caja(GameObject go, bool trigger)
