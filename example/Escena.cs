@@ -16,7 +16,7 @@ public class Escena
         return go;
     }
 
-    static GameObject Caja(string nombre, string tag, float x, float y, float z, float lado, GameObject padre)
+    public static GameObject Caja(string nombre, string tag, float x, float y, float z, float lado, GameObject padre)
     {
         GameObject go = Objeto(nombre, x, y, z, padre);
         go.tag = tag;

@@ -17,13 +17,6 @@ static class Montaje
         return Escena.Objeto(nombre, x, y, z, null);
     }
 
-    public static BoxCollider Caja(GameObject go, bool trigger)
-    {
-        BoxCollider caja = go.AddComponent<BoxCollider>();
-        caja.isTrigger = trigger;
-        return caja;
-    }
-
     public static void Frames(int n, float dt)
     {
         for (int i = 0; i < n; i++)

@@ -15,12 +15,8 @@ public class TouchTests
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>();
         camara = cam.AddComponent<CameraTo3D>();
-        GameObject objA = Montaje.Nuevo("A", 0, 0, 5);
-        Montaje.Caja(objA, false);
-        a = objA.AddComponent<Tocable>();
-        GameObject objB = Montaje.Nuevo("B", 2, 0, 5);
-        Montaje.Caja(objB, false);
-        b = objB.AddComponent<Tocable>();
+        a = Escena.Caja("A", "Untagged", 0, 0, 5, 1, null).AddComponent<Tocable>();
+        b = Escena.Caja("B", "Untagged", 2, 0, 5, 1, null).AddComponent<Tocable>();
     }
 
     [Fact]
