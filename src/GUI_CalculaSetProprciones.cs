@@ -24,12 +24,8 @@ public class GUI_CalculaSetProprciones : MonoBehaviour {
 		public float porcX;
 		public float porcY;
 		public float iPorcWidth;
-		/// <summary>
-		/// Argument order matches field order: ltr, pivotToBase, iWidth, iHeight, porcX, porcY,
-		/// iPorcWidth.
-		/// </summary>
-		public locacion(bool a, bool b, int c, int d, float e, float f, float g){
-			ltr = a; pivotToBase = b; iWidth = c; iHeight = d; porcX = e; porcY = f; iPorcWidth = g;
+		public locacion(bool ltr, bool pivotToBase, int iWidth, int iHeight, float porcX, float porcY, float iPorcWidth){
+			this.ltr = ltr; this.pivotToBase = pivotToBase; this.iWidth = iWidth; this.iHeight = iHeight; this.porcX = porcX; this.porcY = porcY; this.iPorcWidth = iPorcWidth;
 		}
 	}
 	
