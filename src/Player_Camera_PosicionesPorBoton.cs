@@ -8,16 +8,16 @@ public class Player_Camera_PosicionesPorBoton : MonoBehaviour {
 	/// <summary>
 	/// X steps back through the views, B steps forward, and Y jumps to view 0.
 	/// </summary>
-	void OnButtonDown (string a) {
-	    if(a=="X")
+	void OnButtonDown (string boton) {
+	    if(boton=="X")
         {
             camera.GetComponent<Camara_ControlTransiciones>().CambiarCamara(false);
         }
-        if(a=="Y")
+        if(boton=="Y")
         {
             camera.GetComponent<Camara_ControlTransiciones>().CambiarCamara(0);
         }
-        if(a=="B")
+        if(boton=="B")
         {
             camera.GetComponent<Camara_ControlTransiciones>().CambiarCamara(true);
         }
