@@ -71,8 +71,7 @@ public class Camara_ControlTransiciones : MonoBehaviour {
             {
                 // porcentaje is the time since the transition began, so velocidad is its length
                 // in seconds; it ends when porcentaje reaches velocidad.
-                porcentaje = (porcentaje 
-                    + Time.deltaTime);
+                porcentaje += Time.deltaTime;
                 if (porcentaje < velocidad)
                 {
                     gameObject.transform.position =
