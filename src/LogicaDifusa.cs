@@ -106,9 +106,7 @@ public class LogicaDifusa : MonoBehaviour {
 	}
 
 	public static float OperadorAND(float a, float b){
-	    float res = 0;
-	    res = Mathf.Min(a, b);
-	    return res;
+	    return Mathf.Min(a, b);
 	}
 
 	/// <summary>
@@ -141,17 +139,11 @@ public class LogicaDifusa : MonoBehaviour {
 	}
 
 	public static float OperadorOR(float a, float b){
-	    float res = 0;
-	    res = Mathf.Max(a, b);
-	    return res;
+	    return Mathf.Max(a, b);
 	}
 
 	public static float OperadorNOT(float a){
-	    float cri = 0;
- 
-	    cri = 1 - a;
- 
-	    return cri;
+	    return 1 - a;
 	}
 
 	/// <summary>
@@ -159,7 +151,6 @@ public class LogicaDifusa : MonoBehaviour {
 	/// same result because max is associative.
 	/// </summary>
 	public static float EvaluaBinario(float A1,float A2,float B1, float B2,float C1, float C2,float D1, float D2,float E1, float E2,float F1, float F2,float G1, float G2,float H1, float H2,float I1, float I2,float J1, float J2){
-	    float op = 0f;
 	    float AND1=0f;
 	    float AND2=0f;
 	    float AND3=0f;
@@ -193,8 +184,6 @@ public class LogicaDifusa : MonoBehaviour {
 	    OR4 = OperadorOR(AND7,AND8);
 	    OR5 = OperadorOR(AND9,AND10);
  
-	    op = OperadorOR(OR5,OperadorOR(OperadorOR(OR3,OR4),OperadorOR(OR1,OR2)));
- 
-	    return op;
+	    return OperadorOR(OR5,OperadorOR(OperadorOR(OR3,OR4),OperadorOR(OR1,OR2)));
 	}
 }
