@@ -46,8 +46,8 @@ public static class PlayerPrefsX
 	public static bool[] GetBoolArray (string key)
 	{
 		if (PlayerPrefs.HasKey(key)) {
-			// "|"[0] is the char '|'. A stored string in another format makes Convert throw.
-			string[] splittedString = PlayerPrefs.GetString(key).Split("|"[0]);
+			// A stored string in another format makes Convert throw.
+			string[] splittedString = PlayerPrefs.GetString(key).Split('|');
 			bool[] outcome = new bool[splittedString.Length];
 			for (int i = 0 ; i < splittedString.Length; i++) {
 				outcome[i] = Convert.ToBoolean(splittedString[i]);
@@ -94,7 +94,7 @@ public static class PlayerPrefsX
 	public static int[] GetIntArray (string key)
 	{
 		if (PlayerPrefs.HasKey(key)) {
-			string[] splittedString = PlayerPrefs.GetString(key).Split("|"[0]);
+			string[] splittedString = PlayerPrefs.GetString(key).Split('|');
 			int[] outcome = new int[splittedString.Length];
 			for (int i = 0 ; i < splittedString.Length; i++) {
 				outcome[i] = Convert.ToInt32(splittedString[i]);
@@ -140,7 +140,7 @@ public static class PlayerPrefsX
 	public static float[] GetFloatArray (string key)
 	{
 		if (PlayerPrefs.HasKey(key)) {
-			string[] splittedString = PlayerPrefs.GetString(key).Split("|"[0]);
+			string[] splittedString = PlayerPrefs.GetString(key).Split('|');
 			float[] outcome = new float[splittedString.Length];
 			for (int i = 0 ; i < splittedString.Length; i++) {
 				outcome[i] = Convert.ToSingle(splittedString[i]);
@@ -182,8 +182,7 @@ public static class PlayerPrefsX
 	{
 		// Newline is the default separator, matching the GetStringArray overloads that take no
 		// separator.
-		if (!SetStringArray(key, '\n', stringArray)) return false;
-		return true;
+		return SetStringArray(key, '\n', stringArray);
 	}
 	
 	public static string[] GetStringArray (string key, char separator)
@@ -202,9 +201,7 @@ public static class PlayerPrefsX
 		return new string[] {};
 	}
 	
-	public static string[] GetStringArray (string key, char
-	
-		 separator, string defaultValue, int defaultSize)
+	public static string[] GetStringArray (string key, char separator, string defaultValue, int defaultSize)
 	{
 		if (PlayerPrefs.HasKey(key)) {
 			return PlayerPrefs.GetString(key).Split(separator);
